@@ -1,0 +1,6 @@
+public enum GameMode {
+	Level,
+	// PlaySniperNew reads the level mode under this name.
+	DefaultMode=Level,
+	Custom
+}
