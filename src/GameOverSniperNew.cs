@@ -6,10 +6,8 @@ public class GameOverSniperNew : MonoBehaviour {
 
 	public UILabel result;
 
-	public static GameOverSniperNew gameOverScript=null;
 	// Use this for initialization
 	void Start () {
-		gameOverScript=this;
 		Messenger<bool>.AddListener("showGameOver",showGameOver);
 		Messenger<string>.AddListener("ResponseGameOverBtn",ResponseGameOverBtn);
 
