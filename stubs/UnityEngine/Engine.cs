@@ -16,8 +16,6 @@ namespace UnityEngine {
 			public bool stopped;
 		}
 
-		public const BindingFlags methodFlags=BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic;
-
 		public static List<GameObject> objects=new List<GameObject>();
 
 		public static List<MonoBehaviour> behaviours=new List<MonoBehaviour>();
@@ -68,9 +66,14 @@ namespace UnityEngine {
 			r.at=Time.time+(wait==null?0:wait.seconds);
 		}
 
-		// Calls a method without arguments by name; false when the target has none.
+		// The target's method without arguments by that name, public or not; null when it has none.
+		public static MethodInfo Method(object target,string methodName){
+			return target.GetType().GetMethod(methodName,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic,Type.EmptyTypes);
+		}
+
+		// Calls that method; false when the target has none.
 		public static bool Call(object target,string methodName){
-			MethodInfo method=target.GetType().GetMethod(methodName,methodFlags,Type.EmptyTypes);
+			MethodInfo method=Method(target,methodName);
 			if(method==null)
 				return false;
 			method.Invoke(target,null);

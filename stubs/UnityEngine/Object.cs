@@ -155,7 +155,7 @@ namespace UnityEngine {
 		}
 
 		public void StartCoroutine(string methodName){
-			Engine.StartRoutine(this,methodName,(IEnumerator)GetType().GetMethod(methodName,Engine.methodFlags,Type.EmptyTypes).Invoke(this,null));
+			Engine.StartRoutine(this,methodName,(IEnumerator)Engine.Method(this,methodName).Invoke(this,null));
 		}
 
 		public void StopCoroutine(string methodName){
