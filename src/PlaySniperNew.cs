@@ -48,6 +48,7 @@ public class PlaySniperNew : MonoBehaviour {
 		GameData.fov = cameraFovS.sliderValue*(GameData.fovmax-GameData.fovmin)+GameData.fovmin;
 	}
 	private float timeS = 0;
+	private float timeClip = 0;
 	private float switchWTime;
 	// Update is called once per frame
 	void Update () {
@@ -70,14 +71,14 @@ public class PlaySniperNew : MonoBehaviour {
 			backObj.gameObject.SetActiveRecursively(true);
 		}
 		
-		SSColor(medicalSS,GameData.medicalCount);
+		SSColor(medicalSS,GameData.medicalCount,ref timeS);
 		if(GameData.curSelectedGun == 11)
-			SSColor(gSS,GameData.gunsBulletsClip[GameData.curSelectedGun]);
+			SSColor(gSS,GameData.gunsBulletsClip[GameData.curSelectedGun],ref timeClip);
 		else
-			SSColor(clipSS,GameData.gunsBulletsClip[GameData.curSelectedGun]);
+			SSColor(clipSS,GameData.gunsBulletsClip[GameData.curSelectedGun],ref timeClip);
 	}
 	
-	public void SSColor(UISprite ss,int count)
+	public void SSColor(UISprite ss,int count,ref float timeS)
 	{
 		if(count <=0)
 		{

@@ -318,7 +318,7 @@ public class StoreSniperNew : MonoBehaviour {
 		}else if("SettingsBtn".Equals(btnname)){
 			// Inverse of OnSensitivity, which adds 0.03 back. A stored 0.53 gives a slider value
 			// of 0.5.
-			sensitivity.sliderValue=(int)((GameData.sensitivityValue-0.03f)*100)*0.01f;
+			sensitivity.sliderValue=Mathf.RoundToInt((GameData.sensitivityValue-0.03f)*100)*0.01f;
 			ShowStore(GameState.GAMESETTING);
 			return;
 		}else if("WeaponsBtn".Equals(btnname)){
@@ -591,9 +591,9 @@ public class StoreSniperNew : MonoBehaviour {
 
 	public void OnSensitivity(){
 
-		// Slider steps are truncated to 0.01, so sensitivity runs from 0.03 to 1.03. For example,
+		// Slider steps are rounded to 0.01, so sensitivity runs from 0.03 to 1.03. For example,
 		// a slider value of 0.5 gives 0.53.
-		GameData.sensitivityValue=0.03f+(int)(sensitivity.sliderValue*100)*0.01f;
+		GameData.sensitivityValue=0.03f+Mathf.RoundToInt(sensitivity.sliderValue*100)*0.01f;
 
 		sensitivityLabel.text="Adjust Sensitivity:"+GameData.sensitivityValue;
 	}
@@ -601,7 +601,7 @@ public class StoreSniperNew : MonoBehaviour {
 	public void OnIntelligent(){
 
 		// Intelligence runs from 1 to 101 in whole steps.
-		GameData.terroristsIntelligent=1+(int)(intelligentUISlider.sliderValue*100);
+		GameData.terroristsIntelligent=1+Mathf.RoundToInt(intelligentUISlider.sliderValue*100);
 		intelligent.text="Terrorist Intelligent:"+GameData.terroristsIntelligent;
 	}
 

@@ -284,7 +284,9 @@ public class WeaponSniperNew : MonoBehaviour {
 				GameData.saveGunBulletsClip(curSelectedGun,GameData.gunsBulletsClip[curSelectedGun]+10);
 
 				// curSelectedGun%3 is the gun's slot on its page. For example, gun 7 is slot 1.
-				bulletCount[curSelectedGun%3].text=GameData.gunsBulletsClip[curSelectedGun]+"/X";
+				if(curSelectedGun>=curPage*3&&curSelectedGun<=curPage*3+2){
+					bulletCount[curSelectedGun%3].text=GameData.gunsBulletsClip[curSelectedGun]+"/X";
+				}
 				
 				coins.text=GameData.coinCount+"";
 			}
@@ -300,6 +302,12 @@ public class WeaponSniperNew : MonoBehaviour {
 				coins.text=GameData.coinCount+"";
 				
 				GameData.curSelectedGun=curSelectedGun;
+
+				if(GameData.curSelectedGun<=10&&GameData.curSelectedGun>=9){
+					GameData.saveCurSelectedAwp(GameData.curSelectedGun);
+				}else{
+					GameData.saveCurSelectedJiQiang(GameData.curSelectedGun);
+				}
 				
 				ShowWeapons();
 				ShowWeapon();

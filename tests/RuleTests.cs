@@ -102,5 +102,14 @@ public class RuleTests : GameTest {
 		Run("ResponseStoreBtn PlayBtn","intelligentUISlider 0.3","key Escape","MenuBtnResponse PlayBtn","ResponseStoreBtn PlayBtn");
 		Assert.Equal(31,GameData.terroristsIntelligent);
 		Assert.Equal(0.3f,Get<StoreSniperNew>().intelligentUISlider.sliderValue,4);
+
+		// The stored defaults 0.53 and 50 reopen on their own steps; NGUI notifies on a set value.
+		PlayerPrefs.DeleteAll();
+		GameData.Load();
+		Run("ResponseStoreBtn SettingsBtn");
+		Assert.Equal(0.5f,Get<StoreSniperNew>().sensitivity.sliderValue,4);
+		Run("ResponseStoreBtn PlayBtn");
+		Get<StoreSniperNew>().OnIntelligent();
+		Assert.Equal(50,GameData.terroristsIntelligent);
 	}
 }

@@ -35,6 +35,9 @@ namespace UnityEngine {
 		public static float Abs(float f){
 			return Math.Abs(f);
 		}
+		public static int RoundToInt(float f){
+			return (int)Math.Round(f);
+		}
 	}
 
 	public static class Debug {
