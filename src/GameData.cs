@@ -72,7 +72,7 @@ public class GameData {
 
 	public static int descCount;
 
-	// The zoom slider maps 0..1 onto fovmin..fovmax, 37 apart.
+	// The zoom slider maps 0..1 onto fovmin..fovmax.
 	public static float fovmin=23;
 
 	public static float fovmax=60;

@@ -112,8 +112,8 @@ public class PlaySniperNew : MonoBehaviour {
 		}else if("SlightBtn".Equals(btnname))
 		{
 			Player.bPressedSightBtn = true;
-			if(GameData.curSelectedGun <= 2+7 && 
-				GameData.curSelectedGun >= 1+7)
+			if(GameData.curSelectedGun <= 9 && 
+				GameData.curSelectedGun >= 8)
 			{
 				if(Player.bSight)
 				{
@@ -167,17 +167,17 @@ public class PlaySniperNew : MonoBehaviour {
 			nohideObj.SetActiveRecursively(true);
 			// Guns 8 and 9 switch to 12, guns 0 to 7 switch to the chosen AWP, gun 12 switches to
 			// 11, and any other gun switches to the chosen JiQiang.
-			if(GameData.curSelectedGun <= 2+7 && 
-				GameData.curSelectedGun >= 1+7)
+			if(GameData.curSelectedGun <= 9 && 
+				GameData.curSelectedGun >= 8)
 			{
-				Messenger<int>.Broadcast("switchWeapon",5+7);
+				Messenger<int>.Broadcast("switchWeapon",12);
 			}else if( GameData.curSelectedGun >= 0 && 
 				GameData.curSelectedGun <= 8)
 			{
 				Messenger<int>.Broadcast("switchWeapon",GameData.curSelectedAwp);
-			}else if(GameData.curSelectedGun == 5+7)
+			}else if(GameData.curSelectedGun == 12)
 			{
-				Messenger<int>.Broadcast("switchWeapon",4+7);
+				Messenger<int>.Broadcast("switchWeapon",11);
 			}else{
 				Messenger<int>.Broadcast("switchWeapon",GameData.curSelectedJiQiang);
 			}
@@ -216,13 +216,13 @@ public class PlaySniperNew : MonoBehaviour {
 		{
 			// The first press only selects gun 11; buying a clip for it needs a second press while
 			// it is selected.
-			if(GameData.curSelectedGun != 4+7)
+			if(GameData.curSelectedGun != 11)
 			{
-				Messenger<int>.Broadcast("switchWeapon",4+7);
+				Messenger<int>.Broadcast("switchWeapon",11);
 			}else{ 
-				int buybullet = ClickBuy(1,GameData.gunsBulletsPrice[4+7]);
+				int buybullet = ClickBuy(1,GameData.gunsBulletsPrice[11]);
 				if(buybullet != 0){
-					GameData.saveGunBulletsClip(4+7, GameData.gunsBulletsClip[4+7]+buybullet);
+					GameData.saveGunBulletsClip(11, GameData.gunsBulletsClip[11]+buybullet);
 					updatePlayData();
 				}
 			}
@@ -246,7 +246,7 @@ public class PlaySniperNew : MonoBehaviour {
 		
 		// Total count for gun 11 is full clips times rounds per clip plus loose rounds, e.g. 2
 		// clips of 1 plus 0 gives 2.
-		gCount.text = string.Empty+(GameData.gunsBulletsClip[4+7]*GameData.gunsBulletsPerClip[4+7]+GameData.gunBullets[4+7]);
+		gCount.text = string.Empty+(GameData.gunsBulletsClip[11]*GameData.gunsBulletsPerClip[11]+GameData.gunBullets[11]);
 		killCount.text = string.Empty+(GameData.needKillCount-GameData.gCountKilled_DefaultMode)+"/"+GameData.needKillCount;
 	}
 	
@@ -315,7 +315,7 @@ public class PlaySniperNew : MonoBehaviour {
 		// Changes under 0.05 are ignored so small slider jitter does not reset the camera.
 		if(Mathf.Abs(preCameraFovSV - cameraFovS.sliderValue) >= 0.05f)
 		{
-			GameData.fov = cameraFovS.sliderValue*37+GameData.fovmin;
+			GameData.fov = cameraFovS.sliderValue*(GameData.fovmax-GameData.fovmin)+GameData.fovmin;
 			preCameraFovSV = cameraFovS.sliderValue;
 			Camera.mainCamera.fov = GameData.fov;
 		}
