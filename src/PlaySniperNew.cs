@@ -231,7 +231,7 @@ public class PlaySniperNew : MonoBehaviour {
 	public void updatePlayData(){
 		if(GameData.curSelectedGun == 11)
 		{
-			gunClip.text = string.Empty+0;
+			gunClip.text = "0";
 		}else{
 			gunClip.text = string.Empty+GameData.gunBullets[GameData.curSelectedGun]+"/"+GameData.gunsBulletsClip[GameData.curSelectedGun];
 		}

@@ -86,7 +86,7 @@ public class StoreSniperNew : MonoBehaviour {
 		case GameState.GAMEMAP:
 			// Inverse of OnIntelligent: a stored intelligence of 50 puts the slider at 0.49, and
 			// reading it back gives 1+49 = 50.
-			intelligentUISlider.sliderValue=(int)(GameData.terroristsIntelligent-1)*0.01f;
+			intelligentUISlider.sliderValue=(GameData.terroristsIntelligent-1)*0.01f;
 			GameData.gameState=GameState.GAMEMAP;
 			storeObj.SetActiveRecursively(true);
 			levelObj.SetActiveRecursively(true);
@@ -245,10 +245,10 @@ public class StoreSniperNew : MonoBehaviour {
 
 			// Each slot child must be named "Level1".."Level15", with children "Num" and
 			// "Background".
-			UILabel labelLevel=(UILabel)this.level.FindChild("Level"+(i+1)).FindChild("Num").GetComponent<UILabel>();
+			UILabel labelLevel=this.level.FindChild("Level"+(i+1)).FindChild("Num").GetComponent<UILabel>();
 			labelLevel.text=level+"";
 
-			UISprite spbg=(UISprite)this.level.FindChild("Level"+(i+1)).FindChild("Background").GetComponent<UISprite>();
+			UISprite spbg=this.level.FindChild("Level"+(i+1)).FindChild("Background").GetComponent<UISprite>();
 			// In Custom mode maxLevel stays 1, so only level 1 shows as unlocked.
 			int maxLevel=1;
 
