@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class GangsterAnimNew : MonoBehaviour {
 
-	private string preAimName;
+	private string preAnimName;
 
 	private bool bReload;
 
-	private bool bTest;
+	private bool bLoopPending;
 	// Use this for initialization
 	
 	void Start () {
@@ -39,20 +39,20 @@ public class GangsterAnimNew : MonoBehaviour {
 		
 		// Play may not start immediately. The looped animation is cross-faded again each frame
 		// until it is playing.
-		if(bTest){
+		if(bLoopPending){
 			
 			if(!animation.isPlaying){
 				
-				animation.CrossFade(preAimName);
+				animation.CrossFade(preAnimName);
 			}else{
-				bTest=false;
+				bLoopPending=false;
 			}
 		}
 	}
 
 	public void playAnimByName(string animName){
 
-		preAimName = animName;
+		preAnimName = animName;
 		
 		
 		// Death and reload animations play once. Only reload sets bReload to report when it
@@ -73,7 +73,7 @@ public class GangsterAnimNew : MonoBehaviour {
 				
 				animation.CrossFade (animName);
 			}
-			bTest=false;
+			bLoopPending=false;
 			
 		} else {
 			
@@ -82,7 +82,7 @@ public class GangsterAnimNew : MonoBehaviour {
 			
 			animation.Play (animName);
 			
-			bTest=true;
+			bLoopPending=true;
 		}
 	}
 }

@@ -184,11 +184,11 @@ public class PlaySniperNew : MonoBehaviour {
 			updatePlayData();
 		}else if("ClipBtn".Equals(btnname))
 		{
-			int buybullet = ClickBuy(5,GameData
+			int bought = ClickBuy(5,GameData
 				.gunsBulletsPrice[GameData.curSelectedGun]);
-			if(buybullet != 0)
+			if(bought != 0)
 			{
-				GameData.saveGunBulletsClip(GameData.curSelectedGun, GameData.gunsBulletsClip[GameData.curSelectedGun]+buybullet);
+				GameData.saveGunBulletsClip(GameData.curSelectedGun, GameData.gunsBulletsClip[GameData.curSelectedGun]+bought);
 				updatePlayData();
 			}
 		}else if("MedicalBtn".Equals(btnname))
@@ -206,9 +206,9 @@ public class PlaySniperNew : MonoBehaviour {
 				}
 				GameData.saveMedical(--GameData.medicalCount);
 			}else{
-				int buybullet = ClickBuy(5,GameData.medicalPrice);
-				if(buybullet != 0){
-					GameData.saveMedical(GameData.medicalCount+buybullet);
+				int bought = ClickBuy(5,GameData.medicalPrice);
+				if(bought != 0){
+					GameData.saveMedical(GameData.medicalCount+bought);
 				}
 			}
 			updatePlayData();
@@ -220,9 +220,9 @@ public class PlaySniperNew : MonoBehaviour {
 			{
 				Messenger<int>.Broadcast("switchWeapon",11);
 			}else{ 
-				int buybullet = ClickBuy(1,GameData.gunsBulletsPrice[11]);
-				if(buybullet != 0){
-					GameData.saveGunBulletsClip(11, GameData.gunsBulletsClip[11]+buybullet);
+				int bought = ClickBuy(1,GameData.gunsBulletsPrice[11]);
+				if(bought != 0){
+					GameData.saveGunBulletsClip(11, GameData.gunsBulletsClip[11]+bought);
 					updatePlayData();
 				}
 			}
@@ -326,19 +326,19 @@ public class PlaySniperNew : MonoBehaviour {
 		// Buys count items for count*price coins. If coins fall short it buys as many whole items
 		// as coins cover, e.g. 23 coins at price 5 buys 4 for 20. Returns the number bought, 0 if
 		// none; price must not be zero or the division throws.
-		int result = count * price;
-		if(GameData.coinCount >= result)
+		int cost = count * price;
+		if(GameData.coinCount >= cost)
 		{
-			GameData.saveCoinCount(GameData.coinCount-result);
-			Messenger<string>.Broadcast("showKillEnemyMsg","+"+count+"/-"+result+" coins");
+			GameData.saveCoinCount(GameData.coinCount-cost);
+			Messenger<string>.Broadcast("showKillEnemyMsg","+"+count+"/-"+cost+" coins");
 			return count;
 		}else{
-			int jz = GameData.coinCount/price;
-			if(jz >0)
+			int affordable = GameData.coinCount/price;
+			if(affordable >0)
 			{
-				GameData.saveCoinCount(GameData.coinCount-(jz*price));
-				Messenger<string>.Broadcast("showKillEnemyMsg","+"+jz+"/-"+(jz*price)+" coins");
-				return jz;
+				GameData.saveCoinCount(GameData.coinCount-(affordable*price));
+				Messenger<string>.Broadcast("showKillEnemyMsg","+"+affordable+"/-"+(affordable*price)+" coins");
+				return affordable;
 			}else{
 				Messenger<string>.Broadcast("showMsg",GameData.noCoins+"Price:"+price);
 				return 0;
@@ -365,8 +365,8 @@ public class PlaySniperNew : MonoBehaviour {
 	
 	IEnumerator ShowTime()
 	{
-		int ilt = 1;
-		while(ilt >=0)
+		int secondsLeft = 1;
+		while(secondsLeft >=0)
 		{
 			// Leaving gameplay (pause, menu, game over) ends the countdown for good; only
 			// StartShowTime starts it again, with a fresh start time.
@@ -378,11 +378,11 @@ public class PlaySniperNew : MonoBehaviour {
 			// Seconds left is the limit minus time since StartShowTime, truncated; with a limit of
 			// 120 and 30.6 s elapsed it shows 89. Because Time.time keeps running while paused,
 			// paused time still counts down.
-			ilt = (int)(GameData.limitTime-(Time.time-playTime));
-			limitTime.text = string.Empty+ilt;
+			secondsLeft = (int)(GameData.limitTime-(Time.time-playTime));
+			limitTime.text = string.Empty+secondsLeft;
 			// When this reaches zero the loop ends after one more wait, so game over is broadcast
 			// exactly once per run of the coroutine.
-			if(ilt <=0)
+			if(secondsLeft <=0)
 			{
 				Player.bGameOver = true;
 				Messenger<bool>.Broadcast("showGameOver",false);

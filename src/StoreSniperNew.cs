@@ -463,7 +463,7 @@ public class StoreSniperNew : MonoBehaviour {
 			}else if(btnname.StartsWith("Level")){
 				
 				// A button such as "Level7" on page 1 maps to level 7+15 = 22.
-				int bottomText=int.Parse(btnname.Replace("Level",""))+levelCount*curPage;
+				int clickedLevel=int.Parse(btnname.Replace("Level",""))+levelCount*curPage;
 				int maxLevel=1;
 
 				switch(GameData.curMap){
@@ -490,8 +490,8 @@ public class StoreSniperNew : MonoBehaviour {
 				}
 				// Levels above the highest unlocked level are ignored, so the current selection
 				// stays.
-				if(bottomText<=maxLevel){
-					selectedLevel=bottomText;
+				if(clickedLevel<=maxLevel){
+					selectedLevel=clickedLevel;
 					ShowLevel(true);
 				}
 			}
