@@ -55,11 +55,11 @@ public class PauseNew : MonoBehaviour {
 			
 			GameObject[] gangs = GameObject.FindGameObjectsWithTag("GangstersDeath");
 			foreach(GameObject gang in gangs)
-				Destroy(gang.gameObject);
+				Destroy(gang);
 			
 			gangs = GameObject.FindGameObjectsWithTag("Gangsters");
 			foreach(GameObject gang in gangs)
-				Destroy(gang.gameObject);
+				Destroy(gang);
 			
 			GameData.saveGunBullets();
 			Messenger<bool>.Broadcast("ShowPlay",false);

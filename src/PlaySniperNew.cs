@@ -62,13 +62,13 @@ public class PlaySniperNew : MonoBehaviour {
 		if(Player.bSight && !cameraFovS.gameObject.active)
 		{
 			cameraFovS.gameObject.SetActiveRecursively(true);
-			switchObj.gameObject.SetActiveRecursively(false);
-			backObj.gameObject.SetActiveRecursively(false);
+			switchObj.SetActiveRecursively(false);
+			backObj.SetActiveRecursively(false);
 		}else if(!Player.bSight && cameraFovS.gameObject.active)
 		{
 			cameraFovS.gameObject.SetActiveRecursively(false);
-			switchObj.gameObject.SetActiveRecursively(true);
-			backObj.gameObject.SetActiveRecursively(true);
+			switchObj.SetActiveRecursively(true);
+			backObj.SetActiveRecursively(true);
 		}
 		
 		SSColor(medicalSS,GameData.medicalCount,ref timeS);

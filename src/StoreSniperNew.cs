@@ -577,7 +577,7 @@ public class StoreSniperNew : MonoBehaviour {
 		// "MAP". Old maps must carry that tag to be removed.
 		if (old_map != null) {
 			foreach (GameObject g in old_map) {
-				Destroy(g.gameObject);
+				Destroy(g);
 			}
 		}
 		Instantiate (maps [index]);
