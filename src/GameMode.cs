@@ -1,6 +1,4 @@
 public enum GameMode {
 	Level,
-	// PlaySniperNew reads the level mode under this name.
-	DefaultMode=Level,
 	Custom
 }

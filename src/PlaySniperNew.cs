@@ -283,7 +283,7 @@ public class PlaySniperNew : MonoBehaviour {
 				descObj.SetActiveRecursively(false);
 			}
 			
-			if(GameData.curMode == GameMode.DefaultMode)
+			if(GameData.curMode == GameMode.Level)
 			{
 				
 				level.transform.parent.gameObject.SetActive(true);
